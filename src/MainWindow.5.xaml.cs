@@ -196,7 +196,7 @@ namespace test1
             }
             else if (vga_d == null)
             {
-                vgaTF = false;
+                vga_dTF = false;
             }
 
             if (nvga_d != null)

@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using Min;
 using System.Windows.Threading;
 using System.Management;
-using EarlyUpdateForm;
 
 namespace test1
 {

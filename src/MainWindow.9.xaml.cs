@@ -100,6 +100,43 @@ namespace test1
 
         }//checkin_Tick
 
+        /// <summary>
+        /// Clears what the refresh after an update fills again: the queue and the groups, which
+        /// que_add and item_count only append to, the installed name and version of the part
+        /// named by resume, so that its re-check reads them afresh, and click_name.
+        /// </summary>
+        public void initialization()
+        {
+            function_check.Clear();
+            chipset_group.Clear();
+            vga_group.Clear();
+            audio_group.Clear();
+            communication_group.Clear();
+            device_group.Clear();
+            osd_group.Clear();
+            other_group.Clear();
+            bios_group.Clear();
+
+            if (resume == "chipset") { chipsetLn = null; chipsetLv = null; }
+            else if (resume == "intelrs") { intelrsLn = null; intelrsLv = null; }
+            else if (resume == "intelme") { intelmeLn = null; intelmeLv = null; }
+            else if (resume == "vga") { vgaLn = null; vgaLv = null; }
+            else if (resume == "nvga") { nvgaLn = null; nvgaLv = null; }
+            else if (resume == "audio") { audioLn = null; audioLv = null; }
+            else if (resume == "lan") { lanLn = null; lanLv = null; }
+            else if (resume == "wifi") { wifiLn = null; wifiLv = null; }
+            else if (resume == "bt") { btLn = null; btLv = null; }
+            else if (resume == "usb30") { usb30Ln = null; usb30Lv = null; }
+            else if (resume == "cardreader") { CreaderLn = null; CreaderLv = null; }
+            else if (resume == "touchpad") { touchpadLn = null; touchpadLv = null; }
+            else if (resume == "osd") { osdLn = null; osdLv = null; }
+            else if (resume == "Pswitch") { PswitchLn = null; PswitchLv = null; }
+            else if (resume == "usb_backup") { usb_backupLn = null; usb_backupLv = null; }
+            else if (resume == "marco") { marcoLn = null; marcoLv = null; }
+
+            click_name = null;
+        }//initialization()
+
         private void op_Tick(object sender, EventArgs e)
         {
             if (Opacity.ToString(CultureInfo.InvariantCulture) == "1.1")
@@ -153,7 +190,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_chipset1.IsEnabled = false;
                     resume = "chipset";
                     final_link = chipsetLink_d;
@@ -187,7 +224,7 @@ namespace test1
                 try
                 {                  
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_chipset2.IsEnabled = false;
                     resume = "chipset";
                     final_link = chipsetLink;
@@ -221,7 +258,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_intelrs1.IsEnabled = false;
                     resume = "intelrs";
                     final_link = intelrsLink_d;
@@ -256,7 +293,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_intelrs2.IsEnabled = false;
                     resume = "intelrs";
                     final_link = intelrsLink;
@@ -291,7 +328,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_intelme1.IsEnabled = false;
                     resume = "intelme";
                     final_link = intelmeLink_d;
@@ -325,7 +362,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_intelme2.IsEnabled = false;
                     resume = "intelme";
                     final_link = intelmeLink;
@@ -359,7 +396,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_vga1.IsEnabled = false;
                     resume = "vga";
                     final_link = vgaLink_d;
@@ -391,7 +428,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_vga2.IsEnabled = false;
                     resume = "vga";
                     final_link = vgaLink;
@@ -423,7 +460,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_nvga1.IsEnabled = false;
                     resume = "nvga";
                     final_link = nvgaLink_d;
@@ -456,7 +493,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_nvga2.IsEnabled = false;
                     resume = "nvga";
                     final_link = nvgaLink;
@@ -489,7 +526,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_audio1.IsEnabled = false;
                     resume = "audio";
                     final_link = audioLink_d;
@@ -522,7 +559,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_audio2.IsEnabled = false;
                     resume = "audio";
                     final_link = audioLink;
@@ -555,7 +592,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_lan1.IsEnabled = false;
                     resume = "lan";
                     final_link = lanLink_d;
@@ -588,7 +625,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_lan2.IsEnabled = false;
                     resume = "lan";
                     final_link = lanLink;
@@ -621,7 +658,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_wifi1.IsEnabled = false;
                     resume = "wifi";
                     final_link = wifiLink_d;
@@ -654,7 +691,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_wifi2.IsEnabled = false;
                     resume = "wifi";
                     final_link = wifiLink;
@@ -687,7 +724,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_bt1.IsEnabled = false;
                     resume = "bt";
                     final_link = btLink_d;
@@ -720,7 +757,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_bt2.IsEnabled = false;
                     resume = "bt";
                     final_link = btLink;
@@ -753,7 +790,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_usb301.IsEnabled = false;
                     resume = "usb30";
                     final_link = usb30Link_d;
@@ -786,7 +823,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_usb302.IsEnabled = false;
                     resume = "usb30";
                     final_link = usb30Link;
@@ -819,7 +856,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_cardreader1.IsEnabled = false;
                     resume = "cardreader";
                     final_link = CreaderLink_d;
@@ -852,7 +889,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_cardreader2.IsEnabled = false;
                     resume = "cardreader";
                     final_link = CreaderLink;
@@ -885,7 +922,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_touchpad1.IsEnabled = false;
                     resume = "touchpad";
                     final_link = touchpadLink_d;
@@ -918,7 +955,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_touchpad2.IsEnabled = false;
                     resume = "touchpad";
                     final_link = touchpadLink;
@@ -951,7 +988,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_bios1.IsEnabled = false;
                     resume = "bios";
                     final_link = biosLink_d;
@@ -981,7 +1018,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_bios2.IsEnabled = false;
                     resume = "bios";
                     final_link = biosLink;
@@ -1010,7 +1047,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_driversUpdate1.IsEnabled = false;
                     resume = "itself";
                     final_link = itselfLink_d;
@@ -1037,7 +1074,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_driversUpdate2.IsEnabled = false;
                     resume = "itself";
                     final_link = itselfLink;
@@ -1065,7 +1102,7 @@ namespace test1
                 {
                    
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_powerSwitch1.IsEnabled = false;
                     resume = "Pswitch";
                     final_link = PswitchLink_d;
@@ -1095,7 +1132,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_powerSwitch2.IsEnabled = false;
                     resume = "Pswitch";
                     final_link = PswitchLink;
@@ -1125,7 +1162,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_usbBackup1.IsEnabled = false;
                     resume = "usb_backup";
                     final_link = usb_backupLink_d;
@@ -1158,7 +1195,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_usbBackup2.IsEnabled = false;
                     resume = "usb_backup";
                     final_link = usb_backupLink;
@@ -1191,7 +1228,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_osd1.IsEnabled = false;
                     resume = "osd";
                     final_link = osdLink_d;
@@ -1224,7 +1261,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_osd2.IsEnabled = false;
                     resume = "osd";
                     final_link = osdLink;
@@ -1257,7 +1294,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_marco1.IsEnabled = false;
                     resume = "marco";
                     final_link = marcoLink_d;
@@ -1286,7 +1323,7 @@ namespace test1
                 {
                     
                     WebClient webLink2 = new WebClient();
-                    webLink2.DownloadFile("http://driverupdate.vendor.example/record/alive.xml", goal + "alive.xml");
+                    webLink2.DownloadFile("http://driverupdate.beldania.com/record/alive.xml", goal + "alive.xml");
                     btn_marco2.IsEnabled = false;
                     resume = "marco";
                     final_link = marcoLink;
