@@ -153,10 +153,10 @@ namespace test1
                     {
                         DN = obj["Description"].ToString();
                         clean(ref DN);
-                        // There is no name match here. chipsetLn takes the description of the
-                        // first PnP entity that has one. The chipsetLn == null guard keeps later
-                        // entities from overwriting it, but the loop still runs to the end.
-                        if (chipset != null && chipsetLn == null)
+                        // chipsetLn takes the description of the first PnP entity that equals
+                        // chipset. The chipsetLn == null guard keeps later entities from
+                        // overwriting it, but the loop still runs to the end.
+                        if (chipset != null && chipsetLn == null && DN == chipset)
                         {
                             chipsetLn = DN;
 
@@ -192,6 +192,7 @@ namespace test1
                                         context = sr.ReadLine();
                                         line++;
                                     }
+                                    sr.Close();
                                 }
                             }
                         }
@@ -365,8 +366,9 @@ namespace test1
                             clean(ref DN);
                             // Nothing is updated if chipsetLn already holds a value from an
                             // earlier pass; a resumed run refreshes the chipset only after
-                            // chipsetLn has been cleared.
-                            if (chipset != null && chipsetLn == null)
+                            // chipsetLn has been cleared, and only from the entity that equals
+                            // chipset.
+                            if (chipset != null && chipsetLn == null && DN == chipset)
                             {
                                 chipsetLn = DN;
 
@@ -397,6 +399,7 @@ namespace test1
                                             context = sr.ReadLine();
                                             line++;
                                         }
+                                        sr.Close();
                                     }
                                 }                      
                             }
@@ -624,15 +627,15 @@ namespace test1
                 {
                     RegistryKey rsub = Registry.LocalMachine;
                     RegistryKey r = Registry.LocalMachine;
-                    // This is the 32-bit uninstall view. On a system without Wow6432Node,
-                    // OpenSubKey returns null, and the loop throws and broadcasts 1033.
-                    string path = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall";
+                    // This is the 32-bit uninstall view: Wow6432Node on 64-bit Windows, the key
+                    // itself on 32-bit Windows.
+                    string path = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
                     //開啟主機資料庫
-                    rsub = Registry.LocalMachine.OpenSubKey(path, true);
+                    rsub = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(path, true);
 
                     foreach (String sub in rsub.GetSubKeyNames())
                     {
-                        r = Registry.LocalMachine.OpenSubKey(path + @"\" + sub, true);
+                        r = rsub.OpenSubKey(sub, true);
                         // DisplayName must contain both lan and the word Suite. There is no break,
                         // so the last matching entry in subkey order wins. A match without
                         // DisplayVersion throws and broadcasts 1033.
@@ -642,7 +645,9 @@ namespace test1
                             clean(ref lanLn);
                             lanLv = r.GetValue("DisplayVersion").ToString();
                         }
+                        r.Close();
                     }
+                    rsub.Close();
                 }
                 catch
                 {
@@ -759,19 +764,21 @@ namespace test1
                                     CreaderLv = r.GetValue("DriverVersion").ToString();
                                 }
                             }
+                            r.Close();
                         }
                     }
+                    rsub.Close();
                     // The uninstall entries are searched only when no class subkey matched.
                     if (CreaderLn == null)
                     {
                         RegistryKey rsub2 = Registry.LocalMachine;
                         RegistryKey r2 = Registry.LocalMachine;
-                        string path2 = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall";
-                        rsub2 = Registry.LocalMachine.OpenSubKey(path2, true);
+                        string path2 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
+                        rsub2 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(path2, true);
 
                         foreach (String sub in rsub2.GetSubKeyNames())
                         {
-                            r2 = Registry.LocalMachine.OpenSubKey(path2 + @"\" + sub, true);
+                            r2 = rsub2.OpenSubKey(sub, true);
                             // Each test has its own empty catch, so an entry without DisplayName
                             // or DisplayVersion is skipped and the scan goes on. Creader2 is
                             // tested after Creader on the same key, and the last matching entry
@@ -796,7 +803,9 @@ namespace test1
                                 }
                             }
                             catch { }
+                            r2.Close();
                         }
+                        rsub2.Close();
                     }
                 }
                 catch
@@ -931,11 +940,11 @@ namespace test1
                                 }
                                 else if (tmp.Length > 36)
                                 {
-                                    // Only names longer than 36 characters reach this branch, and
-                                    // bt must then be at least 36 characters or Substring throws
-                                    // and the catch broadcasts 1039. A 40-character driver name
-                                    // matches when its first 36 characters equal bt's first 36.
-                                    if (tmp.Substring(0, 36) == bt.Substring(0, 36))
+                                    // Only names longer than 36 characters reach this branch. A
+                                    // 40-character driver name matches when its first 36 characters
+                                    // equal bt's first 36; a bt shorter than that goes on to the
+                                    // substring test below.
+                                    if (bt.Length >= 36 && tmp.Substring(0, 36) == bt.Substring(0, 36))
                                     {
                                         btLn = tmp;
                                         clean(ref btLn);
@@ -972,8 +981,11 @@ namespace test1
                                     break;
                                 }
                             }
+                            r.Close();
                         }
                     }
+                    r.Close();
+                    rsub.Close();
                 }
                 //Intel驅動沒有完整版本
                 if (btLv == null)
@@ -1000,6 +1012,7 @@ namespace test1
                             context = sr.ReadLine();
                             line++;
                         }
+                        sr.Close();
                     }
                     else if (File.Exists(@"C:\Program Files (x86)\Intel\Bluetooth\Drivers\iBtFltCoexHs.inf"))
                     {
@@ -1021,6 +1034,7 @@ namespace test1
                                 context = sr.ReadLine();
                                 line++;
                             }
+                            sr.Close();
                         }
                         else
                         {
@@ -1040,6 +1054,7 @@ namespace test1
                                 context = sr.ReadLine();
                                 line++;
                             }
+                            sr.Close();
                         }
                     }
                     else if (File.Exists(@"C:\Program Files (x86)\Intel\Bluetooth\Drivers\iBtFltCoexHs_WP8_RK.inf"))
@@ -1060,6 +1075,7 @@ namespace test1
                             context = sr.ReadLine();
                             line++;
                         }
+                        sr.Close();
                     }
                 }
             }
@@ -1133,8 +1149,8 @@ namespace test1
                     // or value throws and broadcasts 1042.
                     if (File.Exists(@"C:\Program Files\Power Switch\Power Switch.exe"))
                     {
-                        string path = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\Power Switch";
-                        RegistryKey r = Registry.LocalMachine.OpenSubKey(path, true);
+                        string path = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Power Switch";
+                        RegistryKey r = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(path, true);
                         PswitchLn = (string)r.GetValue("DisplayName");
                         // The name is cut to its first 12 characters. The version is five
                         // characters from index 1, so a1.2.34 would give 1.2.3.

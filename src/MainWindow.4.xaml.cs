@@ -31,16 +31,18 @@ namespace test1
                     // previous values and no code is broadcast.
                     if (File.Exists("C:\\Program Files\\System Backup\\SmartRecovery.exe") && usb_backup !=null)
                     {//确定SmartRecovery.exe是否存在
-                        string usbback="SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\System Backup";
-                        // Opens the Wow6432Node uninstall entry with write access. A missing key
-                        // returns null, and the following GetValue then throws into the catch.
-                        RegistryKey regs = Registry.LocalMachine.OpenSubKey(usbback, true);
+                        string usbback="SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\System Backup";
+                        // Opens the 32-bit view's uninstall entry (Wow6432Node on 64-bit Windows)
+                        // with write access. A missing key returns null, and the following
+                        // GetValue then throws into the catch.
+                        RegistryKey regs = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(usbback, true);
                         usb_backupLn = (string)regs.GetValue("DisplayName");
                         // Keeps the first 13 characters of DisplayName. A shorter name throws and
                         // broadcasts 1044.
                         usb_backupLn= usb_backupLn.Substring(0, 13);
                         clean(ref usb_backupLn);
                         usb_backupLv = (string)regs.GetValue("DisplayVersion");
+                        regs.Close();
                     }   
                 }
                 catch
@@ -66,6 +68,7 @@ namespace test1
                 // returns null so the next line throws. Either way the catch broadcasts 1045.
                 RegistryKey regs = Registry.LocalMachine.OpenSubKey(bioskey, true);
                 biosLn = (string)regs.GetValue("BIOSReleaseDate");
+                regs.Close();
                 // Assumes a MM/DD/YYYY value and reorders it to YYYY/MM/DD. For "12/28/2022",
                 // Substring(5,5) is "/2022" and Substring(0,5) is "12/28", giving "/2022/12/28".
                 // Dropping the first character then yields "2022/12/28". A value shorter than ten
@@ -995,8 +998,7 @@ namespace test1
                                 biostemp2 = biostemp2.Substring(1, biostemp2.Length - 1);
                             }
                             // A trailing R on either side sets biosTF false without any numeric
-                            // comparison. If biostemp1 is greater in hex than biostemp2, none of
-                            // the branches assigns biosTF and it keeps its earlier value.
+                            // comparison. Otherwise any hex difference, lower or higher, sets it.
                             if (biostemp1.Substring(biostemp1.Length - 1, 1) == "R" || biostemp2.Substring(biostemp2.Length - 1, 1) == "R")
                             {
                                 biosTF = false;
@@ -1009,7 +1011,7 @@ namespace test1
                             {
                                 biosTF = false;
                             }
-                            else if (Convert.ToInt32(biostemp1, 16) < Convert.ToInt32(biostemp2, 16))
+                            else if (Convert.ToInt32(biostemp1, 16) != Convert.ToInt32(biostemp2, 16))
                             {
                                 biosTF = true;
                             }

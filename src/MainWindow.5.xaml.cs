@@ -820,7 +820,7 @@ namespace test1
                             {
                                 bios_dTF = false;
                             }
-                            else if (Convert.ToInt32(g_b, 16) < Convert.ToInt32(d_b, 16))
+                            else if (Convert.ToInt32(g_b, 16) != Convert.ToInt32(d_b, 16))
                             {
                                 bios_dTF = true;
                             }

@@ -207,6 +207,7 @@ namespace test1
             {
                 bt_bg.Visibility = Visibility.Hidden;
                 bt_bg.Margin = wifi_bg.Margin;
+                line4.Margin = new Thickness(chipset_ground.Margin.Left + 3, wifi_bg.Margin.Top + wifi_bg.Height, 0, 0);
             }
 
             if (usb30 != null)
@@ -272,6 +273,7 @@ namespace test1
             {
                 touchpad_bg.Visibility = Visibility.Hidden;
                 touchpad_bg.Margin = cardreader_bg.Margin;
+                line5.Margin = new Thickness(chipset_ground.Margin.Left + 3, cardreader_bg.Margin.Top + cardreader_bg.Height, 0, 0);
             }
 
             if (bios_group.Count != 0)
@@ -286,9 +288,10 @@ namespace test1
             }
             else
             {
-                // A hidden firmware tile keeps its markup margin, and the update tile below still
-                // reads it.
+                // A hidden firmware tile is still positioned, because the update tile below
+                // reads its margin and height.
                 bios_bg.Visibility = Visibility.Hidden;
+                bios_bg.Margin = new Thickness(chipset_ground.Margin.Left, line5.Margin.Top + line5.Height, 0, 0);
             }
 
             if (itself != null)

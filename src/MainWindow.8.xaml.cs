@@ -139,6 +139,8 @@ namespace test1
                     else if (dpi == "240")
                     {
                         btn_intelrs1.Width = btn_intelrs1.Width * 0.7;
+                        btn_intelrs1.Height = btn_intelrs1.Height * 0.7;
+                        btn_intelrs2.Width = btn_intelrs2.Width * 0.7;
                         btn_intelrs2.Height = btn_intelrs2.Height * 0.7;
                         btn_intelrs1.Margin = new Thickness(371, chipset_ground.Margin.Top, 0, 0);
                         btn_intelrs1.FontSize = 12;
@@ -160,8 +162,12 @@ namespace test1
                     }
                     else if (dpi == "240")
                     {
+                        btn_intelme1.Width = btn_intelme1.Width * 0.7;
+                        btn_intelme1.Height = btn_intelme1.Height * 0.7;
                         btn_intelme1.Margin = new Thickness(371, chipset_ground.Margin.Top, 0, 0);
                         btn_intelme1.FontSize = 12;
+                        btn_intelme2.Width = btn_intelme2.Width * 0.7;
+                        btn_intelme2.Height = btn_intelme2.Height * 0.7;
                         btn_intelme2.Margin = new Thickness(510, btn_intelme1.Margin.Top, 0, 0);
                         btn_intelme2.FontSize = 12;
                         intelmeold.FontSize = 12;
@@ -352,7 +358,7 @@ namespace test1
                 if (vga_group[0].ToString() == "vga")
                 {
                     btn_vga1.Margin = new Thickness(529, vga_ground.Margin.Top +1, 0, 0);
-                    btn_vga2.Margin = new Thickness(728, btn_vga1.Margin.Top -4, 0, 0);
+                    btn_vga2.Margin = new Thickness(728, btn_vga1.Margin.Top, 0, 0);
                     vgaold.Margin = new Thickness(334, btn_vga1.Margin.Top, 0, 0);
                 }
                 else if (vga_group[0].ToString() == "nvga")
@@ -416,11 +422,29 @@ namespace test1
                 }
                 if (vga_group[1].ToString() == "vga")
                 {
-                    // The second full-size vga row is 38 below vga_ground.Margin.Top, measured
-                    // from the group's background rather than from the first row.
-                    btn_vga1.Margin = new Thickness(529, vga_ground.Margin.Top + 38, 0, 0);
-                    btn_vga2.Margin = new Thickness(728, btn_vga1.Margin.Top, 0, 0);
-                    vgaold.Margin = new Thickness(334, btn_vga1.Margin.Top, 0, 0);
+                    if (dpi != "240")
+                    {
+                        // The second full-size vga row is 38 below vga_ground.Margin.Top, measured
+                        // from the group's background rather than from the first row.
+                        btn_vga1.Margin = new Thickness(529, vga_ground.Margin.Top + 38, 0, 0);
+                        btn_vga2.Margin = new Thickness(728, btn_vga1.Margin.Top, 0, 0);
+                        vgaold.Margin = new Thickness(334, btn_vga1.Margin.Top, 0, 0);
+                    }
+                    else if (dpi == "240")
+                    {
+                        vgaold.FontSize = 12;
+                        vgaold.Width = vgaold.Width * 0.7;
+                        vgaold.Height = vgaold.Height * 0.7;
+                        vgaold.Margin = new Thickness(233.5, vga_ground.Margin.Top - 1 + vgaold.Height, 0, 0);
+                        btn_vga1.FontSize = 12;
+                        btn_vga1.Width = btn_vga1.Width * 0.7;
+                        btn_vga1.Height = btn_vga1.Height * 0.7;
+                        btn_vga1.Margin = new Thickness(371, vgaold.Margin.Top, 0, 0);
+                        btn_vga2.FontSize = 12;
+                        btn_vga2.Width = btn_vga2.Width * 0.7;
+                        btn_vga2.Height = btn_vga2.Height * 0.7;
+                        btn_vga2.Margin = new Thickness(510, vgaold.Margin.Top, 0, 0);
+                    }
                 }
                 else if (vga_group[1].ToString() == "nvga")
                 {

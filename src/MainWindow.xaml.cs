@@ -50,6 +50,8 @@ namespace test1
         static extern int GetDeviceCaps(IntPtr hdc, int Index);
         [DllImport("user32.dll", EntryPoint = "GetDC")]
         static extern IntPtr GetDC(IntPtr Hwnd);
+        [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
+        static extern int ReleaseDC(IntPtr Hwnd, IntPtr hdc);
 
         const int LOGPIXELSX = 88;
         const int LOGPIXELSY = 90;
@@ -162,6 +164,7 @@ namespace test1
         {
             IntPtr hdc = GetDC(IntPtr.Zero);
             dpi = GetDeviceCaps(hdc, LOGPIXELSX).ToString();
+            ReleaseDC(IntPtr.Zero, hdc);
             if (dpi == "192")
             {
                 dpi = "240";
@@ -170,12 +173,12 @@ namespace test1
 
         public void key_check()
         {
-            RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"Software\Wow6432Node\Microsoft\Windows\CurrentVersion\RunOnce");
-            object o = rk.GetValue("DriversUpdate");
+            RegistryKey rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\RunOnce");
+            object o = rk.GetValue("SmartUpdate");
             if (o == null)
             {
                 RegistryKey rk2 = Registry.LocalMachine;
-                rk2 = Registry.LocalMachine.OpenSubKey(@"SoftWare\Wow6432Node\Microsoft\Windows\CurrentVersion\RunOnce", true);
+                rk2 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SoftWare\Microsoft\Windows\CurrentVersion\RunOnce", true);
                 rk2.SetValue("SmartUpdate", @"C:\Program Files\Drivers Update\urgent.exe");
                 if (File.Exists(@"C:\Program Files\Power Switch\startup.exe"))
                 {
@@ -240,6 +243,7 @@ namespace test1
             string osKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
             RegistryKey osrk = Registry.LocalMachine.OpenSubKey(osKey, true);
             oslabel.Content = (string)osrk.GetValue("CurrentVersion");
+            osrk.Close();
             if (oslabel.Content.ToString() == "6.1")
             {
                 oslabel.Content = "Windows 7";
@@ -343,7 +347,7 @@ namespace test1
         public void modelchooce()
         {
             WebClient wc = new WebClient();
-            wc.DownloadFile("http://driverupdate.beldania.com/record/seltevia.xml", (goal + "Seltevia.xml"));  //load Seltevia.xml
+            wc.DownloadFile("https://driverupdate.beldania.com/record/seltevia.xml", (goal + "Seltevia.xml"));  //load Seltevia.xml
 
 
             XmlDocument doc = new XmlDocument();
